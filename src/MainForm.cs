@@ -24,6 +24,7 @@ namespace NLS_Simulate
 			grid.PropertyValueChanged+=delegate { redraw(); };
 			MenuStrip menu=new MenuStrip();
 			ToolStripMenuItem file=new ToolStripMenuItem("&File");
+			file.DropDownItems.Add("&Save traces...",null,delegate { savetraces(); });
 			file.DropDownItems.Add("E&xit",null,delegate { Close(); });
 			menu.Items.Add(file);
 			// docking goes from the last control added to the first
@@ -32,6 +33,16 @@ namespace NLS_Simulate
 			Controls.Add(menu);
 			MainMenuStrip=menu;
 			redraw();
+		}
+
+		private void savetraces()
+		{
+			using(SaveFileDialog dialog=new SaveFileDialog())
+			{
+				dialog.Filter="Text files (*.txt)|*.txt|All files (*.*)|*.*";
+				if(dialog.ShowDialog()==DialogResult.OK)
+					sim.saveFile(dialog.FileName);
+			}
 		}
 
 		private void redraw()

@@ -47,4 +47,27 @@ public class MainFormTests
 			Assert.NotEqual(before,shown(form));
 		}
 	}
+
+	[Fact]
+	public void SavedTracesAreTheOnesShown()
+	{
+		using(MainForm form=new MainForm())
+		{
+			edit(form,"Radius","500");
+			NLSSimulation sim=(NLSSimulation)grid(form).SelectedObject;
+			string f=Path.GetTempFileName();
+			sim.saveFile(f);
+			string[] lines=File.ReadAllLines(f);
+			File.Delete(f);
+			Assert.Equal("theta Ippp Issp Isps Ipss",lines[0]);
+			Assert.Equal(Options.Default.nmpoints+1,lines.Length);
+			for(int i=1;i<lines.Length;i++)
+			{
+				double[] v=lines[i].Split(' ').Select(double.Parse).ToArray();
+				Assert.Equal(sim.Traces[0].XX[i-1],v[0],10);
+				for(int j=0;j<4;j++)
+					Assert.Equal(sim.Traces[j].Data[i-1],v[j+1],10);
+			}
+		}
+	}
 }
