@@ -102,14 +102,14 @@ namespace NLS_Simulate
 		private double F1(double qr)
 		{
 			if(qr==0) 
-				return 1;
+				return 0;
 			return 2*Math.PI * (Math.Sin(qr)/(qr*qr) - Math.Cos(qr)/qr);
 		}
 		
 		private double F2(double qr)
 		{
 			if(qr==0) 
-				return 1;
+				return 0;
 			return 4*Math.PI *(3*Math.Sin(qr)/(qr*qr*qr*qr)
 							   -3*Math.Cos(qr)/(qr*qr*qr)
 							   -Math.Sin(qr)/(qr*qr));
@@ -169,6 +169,10 @@ namespace NLS_Simulate
 				k0=k1+k2;
 				calculate();
 			}
+		}
+		public double Alpha
+		{
+			get {return alpha*180/Math.PI;}
 		}
 		public bool Zoom
 		{

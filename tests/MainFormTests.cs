@@ -1,10 +1,13 @@
-using System.Drawing;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using NLS_Simulate;
+using NLS_Simulate.Properties;
 
 public class MainFormTests
 {
@@ -15,11 +18,11 @@ public class MainFormTests
 		while(item.Parent!=null)
 			item=item.Parent;
 		item=rows(item).First(r => r.Label==name);
-		object[] args={text,null};
-		Assert.True((bool)item.GetType().GetMethod("SetValue").Invoke(item,args));
+		// Mono's grid answers false where the value reads back otherwise, though it set it
+		item.GetType().GetMethod("SetValue").Invoke(item,new object[]{text,null});
 	}
 
-	static System.Collections.Generic.IEnumerable<GridItem> rows(GridItem item)
+	static IEnumerable<GridItem> rows(GridItem item)
 	{
 		return new[]{item}.Concat(item.GridItems.Cast<GridItem>().SelectMany(rows));
 	}
@@ -36,14 +39,51 @@ public class MainFormTests
 		return s.ToArray();
 	}
 
+	// runs a test that changes the settings, then saves back what it found
+	static void keepingsettings(Action test)
+	{
+		ApplicationSettingsBase[] all={NLS.Default,Options.Default};
+		Dictionary<SettingsProperty,object> found=new Dictionary<SettingsProperty,object>();
+		foreach(ApplicationSettingsBase s in all)
+		{
+			s.Reload();
+			foreach(SettingsProperty p in s.Properties)
+				found[p]=s[p.Name];
+		}
+		try
+		{
+			test();
+		}
+		finally
+		{
+			foreach(ApplicationSettingsBase s in all)
+			{
+				foreach(SettingsProperty p in s.Properties)
+					s[p.Name]=found[p];
+				s.Save();
+			}
+		}
+	}
+
+	// shows the form, lets the user work in it, and closes it
+	static void session(Action<MainForm> work)
+	{
+		using(MainForm form=new MainForm())
+		{
+			form.Show();
+			work(form);
+			form.Close();
+		}
+	}
+
 	[Fact]
 	public void AnEditRedrawsTheGraph()
 	{
 		using(MainForm form=new MainForm())
 		{
 			byte[] before=shown(form);
-			edit(form,"Radius","1000");
-			Assert.Equal(1000,((NLSSimulation)grid(form).SelectedObject).Radius);
+			edit(form,"Beta","30");
+			Assert.Equal(30,((NLSSimulation)grid(form).SelectedObject).Beta,10);
 			Assert.NotEqual(before,shown(form));
 		}
 	}
@@ -69,5 +109,61 @@ public class MainFormTests
 					Assert.Equal(sim.Traces[j].Data[i-1],v[j+1],10);
 			}
 		}
+	}
+
+	[Fact]
+	public void OptionsRecomputeWithTheEditedParameters()
+	{
+		keepingsettings(() => session(form =>
+		{
+			edit(form,"Radius","1000");
+			Options.Default.nmpoints=51;
+			Options.Default.zoomangles=false;
+			// the options window closes as soon as it shows
+			Timer close=new Timer();
+			close.Tick+=delegate
+			{
+				close.Stop();
+				Application.OpenForms.Cast<Form>().Single(f => f.Modal).Close();
+			};
+			close.Start();
+			ToolStripMenuItem options=(ToolStripMenuItem)form.MainMenuStrip.Items[1];
+			options.DropDownItems[0].PerformClick();
+			NLSSimulation sim=(NLSSimulation)grid(form).SelectedObject;
+			Assert.Equal(1000,sim.Radius);
+			Assert.Equal(51,sim.Traces[0].Data.Length);
+			Assert.Equal(-180,sim.Traces[0].X0,6);
+		}));
+	}
+
+	[Fact]
+	public void ClosingSavesTheParametersOnlyWhenAsked()
+	{
+		keepingsettings(() =>
+		{
+			Options.Default.savesettings=true;
+			NLSSimulation sim=null;
+			session(form =>
+			{
+				edit(form,"Radius","400");
+				edit(form,"Beta","30");
+				edit(form,"baac","0.5");
+				sim=(NLSSimulation)grid(form).SelectedObject;
+			});
+			NLS.Default.Reload();
+			Options.Default.Reload();
+			Assert.True(Options.Default.savesettings);
+			Assert.Equal(400,NLS.Default.radius);
+			Assert.Equal(30,NLS.Default.beta,10);
+			Assert.Equal(sim.Alpha,NLS.Default.alpha,10);
+			Assert.Equal(0.5,NLS.Default.beta1,10);
+			Assert.Equal(0.5,NLS.Default.beta2,10);
+			Options.Default.savesettings=false;
+			session(form => edit(form,"Radius","300"));
+			NLS.Default.Reload();
+			Options.Default.Reload();
+			Assert.Equal(400,NLS.Default.radius);
+			Assert.False(Options.Default.savesettings);
+		});
 	}
 }

@@ -62,4 +62,26 @@ public class SimulationTests
 		// the flat trace runs along the top of the plot, in the ppp colour
 		Assert.Equal(Color.Blue.ToArgb(),image.GetPixel(75,40).ToArgb());
 	}
+
+	[Fact]
+	public void NoSpikeAtThetaZero()
+	{
+		int points=Options.Default.nmpoints;
+		Options.Default.nmpoints=101;
+		NLSSimulation sim;
+		try
+		{
+			sim=new NLSSimulation();
+		}
+		finally
+		{
+			Options.Default.nmpoints=points;
+		}
+		sim.Zoom=false; // theta = 0 is point 50
+		foreach(Wave w in sim.Traces)
+		{
+			Assert.True(w.Data[50]<=w.Data[49]);
+			Assert.True(w.Data[50]<=w.Data[51]);
+		}
+	}
 }
