@@ -84,9 +84,8 @@ namespace NLS_Simulate
 			max=-1e99;
 			min=1e99;
 			// calculate statistics 
-			foreach(double abc in data)
+			foreach(double a in data)
 			{
-				double a=(double)abc;
 				if(a>max) max=a;
 				if(a<min) min=a;
 			}
@@ -195,7 +194,6 @@ namespace NLS_Simulate
 			// create a picture of width x height
 			// the margin between the plot and the image border is a setting
 			// create the image in memory
-			Pen blackpen=new Pen(Color.Black,3);
 			gr.Clear(Color.White);
 			drawaxes(picture,gr);
 			drawcurves(picture,gr);
@@ -228,12 +226,11 @@ namespace NLS_Simulate
 				if(test.X0 > maxx9) maxx9=test.X0;
 			}
 			if(maxY==0) maxY=1;
-			sf=(double)(pic.Height-2*axismargin)/(maxY-minY);
-			sfx=(double)(pic.Width-2*axismargin)/(maxx9-maxx);
+			sf=(pic.Height-2*axismargin)/(maxY-minY);
+			sfx=(pic.Width-2*axismargin)/(maxx9-maxx);
 			
-			foreach(double abc in xticks)
+			foreach(double tick in xticks)
 			{
-				double tick=(double)abc;
 				if(tick>maxx && tick < maxx9)
 					a.DrawLine(new Pen(gridcolor,gridwidth),
 						axismargin+(int)((tick-maxx)*sfx),
@@ -244,11 +241,10 @@ namespace NLS_Simulate
 			yticks=new double[ny];
 			for(int i=0;i<ny;i++)
 			{
-				yticks[i]=minY*(1-(1d/ny)*(double)i)+(1d/ny)*(double)i*maxY;
+				yticks[i]=minY*(1-(1d/ny)*i)+(1d/ny)*i*maxY;
 			}
-			foreach(double abc in yticks)
+			foreach(double tick in yticks)
 			{
-				double tick=(double)abc;
 				if(tick>minY && tick < maxY)
 					a.DrawLine(new Pen(gridcolor,gridwidth),
 						axismargin,
