@@ -214,28 +214,28 @@ namespace NLS_Simulate
 			double sf=1d;
 			double sfx=1d;
 			// we need to find the global max and min of all the traces
-			double maxx=w[0].X0;
-			double maxx9=w[0].X9;
+			double minX=w[0].X0;
+			double maxX=w[0].X9;
 			double minY=0;
 			double maxY=0;
-			foreach(Wave test in w)
+			foreach(Wave trace in w)
 			{
-				if(test.Max>maxY) maxY=test.Max;
-				if(test.Min<minY) minY=test.Min;
-				if(test.X0 < maxx) maxx=test.X0;
-				if(test.X0 > maxx9) maxx9=test.X0;
+				if(trace.Max>maxY) maxY=trace.Max;
+				if(trace.Min<minY) minY=trace.Min;
+				if(trace.X0 < minX) minX=trace.X0;
+				if(trace.X0 > maxX) maxX=trace.X0;
 			}
 			if(maxY==0) maxY=1;
 			sf=(pic.Height-2*axismargin)/(maxY-minY);
-			sfx=(pic.Width-2*axismargin)/(maxx9-maxx);
+			sfx=(pic.Width-2*axismargin)/(maxX-minX);
 			
 			foreach(double tick in xticks)
 			{
-				if(tick>maxx && tick < maxx9)
+				if(tick>minX && tick < maxX)
 					a.DrawLine(new Pen(gridcolor,gridwidth),
-						axismargin+(int)((tick-maxx)*sfx),
+						axismargin+(int)((tick-minX)*sfx),
 						pic.Height-axismargin,
-						axismargin+(int)((tick-maxx)*sfx),
+						axismargin+(int)((tick-minX)*sfx),
 						axismargin);
 			}
 			yticks=new double[ny];
@@ -261,7 +261,7 @@ namespace NLS_Simulate
 				{
 					throughpoints[i]=
 						new System.Drawing.Point(
-							axismargin+(int)Math.Round((w[j].XX[i]-maxx)*sfx),
+							axismargin+(int)Math.Round((w[j].XX[i]-minX)*sfx),
 							pic.Height-axismargin
 							-(int)Math.Round((w[j].Data[i]-minY)*sf));
 				}
@@ -272,9 +272,9 @@ namespace NLS_Simulate
 			}
 			// draw zeros
 			a.DrawLine(new Pen(gridcolor,gridwidth),
-				axismargin+(int)Math.Round((0-maxx)*sfx),
+				axismargin+(int)Math.Round((0-minX)*sfx),
 				pic.Height-axismargin,
-				axismargin+(int)Math.Round((0-maxx)*sfx),
+				axismargin+(int)Math.Round((0-minX)*sfx),
 				axismargin);
 			a.DrawLine(new Pen(gridcolor,gridwidth),
 				axismargin,
@@ -286,12 +286,12 @@ namespace NLS_Simulate
 			StringFormat thestring=new StringFormat();
 			thestring.Alignment=StringAlignment.Center;
 			thestring.LineAlignment=StringAlignment.Near;
-			a.DrawString(""+Math.Round(maxx),
+			a.DrawString(""+Math.Round(minX),
 						 new Font(FontFamily.GenericSansSerif,16),
 						 	Brushes.Black,
 							axismargin,pic.Height-axismargin,
 							thestring);
-			a.DrawString(""+Math.Round(maxx9),
+			a.DrawString(""+Math.Round(maxX),
 						 new Font(FontFamily.GenericSansSerif,16),
 						 	Brushes.Black,
 							pic.Width-axismargin,pic.Height-axismargin,
