@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NLS_Simulate;
 using NLS_Simulate.Properties;
 
 namespace NLS_Simulate
@@ -51,10 +50,9 @@ namespace NLS_Simulate
 			for(int i=0;i<INL[0].Data.Length;i++)
 			{
 				double th=INL[0].XX[i];
-				double[] t=new double[4];
 				double theta=th*Math.PI/180;
 				double qr=qrval(theta);
-				t=M3gamma(theta,M2chi(qr,M1beta()));
+				double[] t=M3gamma(theta,M2chi(qr,M1beta()));
 				INL[0].Data[i]=t[0]*t[0];
 				INL[1].Data[i]=t[1]*t[1];
 				INL[2].Data[i]=t[2]*t[2];
@@ -85,7 +83,7 @@ namespace NLS_Simulate
 		{
 			double[] ngamma=new double[4];
 			ngamma[1]=Math.Cos(theta/2-alpha)*gamma[1];
-			ngamma[2]=Math.Cos(theta/2-alpha+beta)*gamma[2];;
+			ngamma[2]=Math.Cos(theta/2-alpha+beta)*gamma[2];
 			ngamma[3]=Math.Cos(theta/2)*gamma[3];
 			ngamma[0]=Math.Cos(theta/2)*Math.Cos(theta/2-alpha)*Math.Cos(theta/2-alpha+beta)*gamma[0]
 				+Math.Cos(theta-alpha+beta)*ngamma[1]
@@ -121,14 +119,14 @@ namespace NLS_Simulate
 			var s=new System.Text.StringBuilder();
 			s.AppendLine("theta Ippp Issp Isps Ipss");
 			double[] xx=INL[0].XX;
-			double[] w1=INL[0].Data;
-			double[] w2=INL[1].Data;
-			double[] w3=INL[2].Data;
-			double[] w4=INL[3].Data;
-			for(int i=0;i<w1.Length;i++)
-				s.AppendLine( xx[i]+" "+w1[i]+" "+w2[i]+" "+w3[i]+" "+w4[i] );
-			using(System.IO.StreamWriter n=new System.IO.StreamWriter(f))
-				n.Write(s.ToString());
+			double[] ppp=INL[0].Data;
+			double[] ssp=INL[1].Data;
+			double[] sps=INL[2].Data;
+			double[] pss=INL[3].Data;
+			for(int i=0;i<ppp.Length;i++)
+				s.AppendLine( xx[i]+" "+ppp[i]+" "+ssp[i]+" "+sps[i]+" "+pss[i] );
+			using(System.IO.StreamWriter writer=new System.IO.StreamWriter(f))
+				writer.Write(s.ToString());
 		}
 		private double alphafrombeta()
 		{
